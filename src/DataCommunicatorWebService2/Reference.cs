@@ -29,6 +29,624 @@ namespace vDC2.DataCommunicatorWebService2 {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class vdc_OpenSessionRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="vdc_OpenSession", Namespace="http://www.tormedor.co.uk/", Order=0)]
+        public vDC2.DataCommunicatorWebService2.vdc_OpenSessionRequestBody Body;
+        
+        public vdc_OpenSessionRequest() {
+        }
+        
+        public vdc_OpenSessionRequest(vDC2.DataCommunicatorWebService2.vdc_OpenSessionRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.service-provider.example/")]
+    public class vdc_OpenSessionRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string strUsername;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string strPassword;
+        
+        public vdc_OpenSessionRequestBody() {
+        }
+        
+        public vdc_OpenSessionRequestBody(string strUsername, string strPassword) {
+            this.strUsername = strUsername;
+            this.strPassword = strPassword;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class vdc_OpenSessionResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="vdc_OpenSessionResponse", Namespace="http://www.tormedor.co.uk/", Order=0)]
+        public vDC2.DataCommunicatorWebService2.vdc_OpenSessionResponseBody Body;
+        
+        public vdc_OpenSessionResponse() {
+        }
+        
+        public vdc_OpenSessionResponse(vDC2.DataCommunicatorWebService2.vdc_OpenSessionResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.service-provider.example/")]
+    public class vdc_OpenSessionResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int vdc_OpenSessionResult;
+        
+        public vdc_OpenSessionResponseBody() {
+        }
+        
+        public vdc_OpenSessionResponseBody(int vdc_OpenSessionResult) {
+            this.vdc_OpenSessionResult = vdc_OpenSessionResult;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class vdc_OpenSessionExRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="vdc_OpenSessionEx", Namespace="http://www.tormedor.co.uk/", Order=0)]
+        public vDC2.DataCommunicatorWebService2.vdc_OpenSessionExRequestBody Body;
+        
+        public vdc_OpenSessionExRequest() {
+        }
+        
+        public vdc_OpenSessionExRequest(vDC2.DataCommunicatorWebService2.vdc_OpenSessionExRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.service-provider.example/")]
+    public class vdc_OpenSessionExRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string strUsername;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string strPassword;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public byte[] signature;
+        
+        public vdc_OpenSessionExRequestBody() {
+        }
+        
+        public vdc_OpenSessionExRequestBody(string strUsername, string strPassword, byte[] signature) {
+            this.strUsername = strUsername;
+            this.strPassword = strPassword;
+            this.signature = signature;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class vdc_OpenSessionExResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="vdc_OpenSessionExResponse", Namespace="http://www.tormedor.co.uk/", Order=0)]
+        public vDC2.DataCommunicatorWebService2.vdc_OpenSessionExResponseBody Body;
+        
+        public vdc_OpenSessionExResponse() {
+        }
+        
+        public vdc_OpenSessionExResponse(vDC2.DataCommunicatorWebService2.vdc_OpenSessionExResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.service-provider.example/")]
+    public class vdc_OpenSessionExResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int vdc_OpenSessionExResult;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string strOTP;
+        
+        public vdc_OpenSessionExResponseBody() {
+        }
+        
+        public vdc_OpenSessionExResponseBody(int vdc_OpenSessionExResult, string strOTP) {
+            this.vdc_OpenSessionExResult = vdc_OpenSessionExResult;
+            this.strOTP = strOTP;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class vdc_ConfirmSessionRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="vdc_ConfirmSession", Namespace="http://www.tormedor.co.uk/", Order=0)]
+        public vDC2.DataCommunicatorWebService2.vdc_ConfirmSessionRequestBody Body;
+        
+        public vdc_ConfirmSessionRequest() {
+        }
+        
+        public vdc_ConfirmSessionRequest(vDC2.DataCommunicatorWebService2.vdc_ConfirmSessionRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.service-provider.example/")]
+    public class vdc_ConfirmSessionRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int iSessionHandle;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string strOTP;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public byte[] signature;
+        
+        public vdc_ConfirmSessionRequestBody() {
+        }
+        
+        public vdc_ConfirmSessionRequestBody(int iSessionHandle, string strOTP, byte[] signature) {
+            this.iSessionHandle = iSessionHandle;
+            this.strOTP = strOTP;
+            this.signature = signature;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class vdc_ConfirmSessionResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="vdc_ConfirmSessionResponse", Namespace="http://www.tormedor.co.uk/", Order=0)]
+        public vDC2.DataCommunicatorWebService2.vdc_ConfirmSessionResponseBody Body;
+        
+        public vdc_ConfirmSessionResponse() {
+        }
+        
+        public vdc_ConfirmSessionResponse(vDC2.DataCommunicatorWebService2.vdc_ConfirmSessionResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.service-provider.example/")]
+    public class vdc_ConfirmSessionResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int vdc_ConfirmSessionResult;
+        
+        public vdc_ConfirmSessionResponseBody() {
+        }
+        
+        public vdc_ConfirmSessionResponseBody(int vdc_ConfirmSessionResult) {
+            this.vdc_ConfirmSessionResult = vdc_ConfirmSessionResult;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class vdc_OpenUploadFileRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="vdc_OpenUploadFile", Namespace="http://www.tormedor.co.uk/", Order=0)]
+        public vDC2.DataCommunicatorWebService2.vdc_OpenUploadFileRequestBody Body;
+        
+        public vdc_OpenUploadFileRequest() {
+        }
+        
+        public vdc_OpenUploadFileRequest(vDC2.DataCommunicatorWebService2.vdc_OpenUploadFileRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.service-provider.example/")]
+    public class vdc_OpenUploadFileRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int iSessionHandle;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string strQuery;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string strInstance;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=3)]
+        public System.Guid guidFileUniqueId;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=4)]
+        public long FileSize;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=5)]
+        public long Uploaded;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=6)]
+        public string strParam1;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=7)]
+        public string strParam2;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=8)]
+        public string strParam3;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=9)]
+        public string strParam4;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=10)]
+        public string strParam5;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=11)]
+        public string strParam6;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=12)]
+        public string strParam7;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=13)]
+        public string strParam8;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=14)]
+        public string strParam9;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=15)]
+        public string strParam10;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=16)]
+        public string strParam11;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=17)]
+        public string strParam12;
+        
+        public vdc_OpenUploadFileRequestBody() {
+        }
+        
+        public vdc_OpenUploadFileRequestBody(int iSessionHandle, string strQuery, string strInstance, System.Guid guidFileUniqueId, long FileSize, long Uploaded, string strParam1, string strParam2, string strParam3, string strParam4, string strParam5, string strParam6, string strParam7, string strParam8, string strParam9, string strParam10, string strParam11, string strParam12) {
+            this.iSessionHandle = iSessionHandle;
+            this.strQuery = strQuery;
+            this.strInstance = strInstance;
+            this.guidFileUniqueId = guidFileUniqueId;
+            this.FileSize = FileSize;
+            this.Uploaded = Uploaded;
+            this.strParam1 = strParam1;
+            this.strParam2 = strParam2;
+            this.strParam3 = strParam3;
+            this.strParam4 = strParam4;
+            this.strParam5 = strParam5;
+            this.strParam6 = strParam6;
+            this.strParam7 = strParam7;
+            this.strParam8 = strParam8;
+            this.strParam9 = strParam9;
+            this.strParam10 = strParam10;
+            this.strParam11 = strParam11;
+            this.strParam12 = strParam12;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class vdc_OpenUploadFileResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="vdc_OpenUploadFileResponse", Namespace="http://www.tormedor.co.uk/", Order=0)]
+        public vDC2.DataCommunicatorWebService2.vdc_OpenUploadFileResponseBody Body;
+        
+        public vdc_OpenUploadFileResponse() {
+        }
+        
+        public vdc_OpenUploadFileResponse(vDC2.DataCommunicatorWebService2.vdc_OpenUploadFileResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.service-provider.example/")]
+    public class vdc_OpenUploadFileResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int vdc_OpenUploadFileResult;
+        
+        public vdc_OpenUploadFileResponseBody() {
+        }
+        
+        public vdc_OpenUploadFileResponseBody(int vdc_OpenUploadFileResult) {
+            this.vdc_OpenUploadFileResult = vdc_OpenUploadFileResult;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class vdc_WriteUploadFileRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="vdc_WriteUploadFile", Namespace="http://www.tormedor.co.uk/", Order=0)]
+        public vDC2.DataCommunicatorWebService2.vdc_WriteUploadFileRequestBody Body;
+        
+        public vdc_WriteUploadFileRequest() {
+        }
+        
+        public vdc_WriteUploadFileRequest(vDC2.DataCommunicatorWebService2.vdc_WriteUploadFileRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.service-provider.example/")]
+    public class vdc_WriteUploadFileRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int iSessionHandle;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
+        public int iFileHandle;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public byte[] strBytes;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=3)]
+        public int len;
+        
+        public vdc_WriteUploadFileRequestBody() {
+        }
+        
+        public vdc_WriteUploadFileRequestBody(int iSessionHandle, int iFileHandle, byte[] strBytes, int len) {
+            this.iSessionHandle = iSessionHandle;
+            this.iFileHandle = iFileHandle;
+            this.strBytes = strBytes;
+            this.len = len;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class vdc_WriteUploadFileResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="vdc_WriteUploadFileResponse", Namespace="http://www.tormedor.co.uk/", Order=0)]
+        public vDC2.DataCommunicatorWebService2.vdc_WriteUploadFileResponseBody Body;
+        
+        public vdc_WriteUploadFileResponse() {
+        }
+        
+        public vdc_WriteUploadFileResponse(vDC2.DataCommunicatorWebService2.vdc_WriteUploadFileResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.service-provider.example/")]
+    public class vdc_WriteUploadFileResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int vdc_WriteUploadFileResult;
+        
+        public vdc_WriteUploadFileResponseBody() {
+        }
+        
+        public vdc_WriteUploadFileResponseBody(int vdc_WriteUploadFileResult) {
+            this.vdc_WriteUploadFileResult = vdc_WriteUploadFileResult;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class vdc_OpenDownloadFileRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="vdc_OpenDownloadFile", Namespace="http://www.tormedor.co.uk/", Order=0)]
+        public vDC2.DataCommunicatorWebService2.vdc_OpenDownloadFileRequestBody Body;
+        
+        public vdc_OpenDownloadFileRequest() {
+        }
+        
+        public vdc_OpenDownloadFileRequest(vDC2.DataCommunicatorWebService2.vdc_OpenDownloadFileRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.service-provider.example/")]
+    public class vdc_OpenDownloadFileRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int iSessionHandle;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string sDownloadTemplate;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string sParam1;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string sParam2;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public string sParam3;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
+        public string sParam4;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=6)]
+        public string sParam5;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=7)]
+        public string sParam6;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=8)]
+        public string sParam7;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=9)]
+        public string sParam8;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=10)]
+        public string sParam9;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=11)]
+        public string sParam10;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=12)]
+        public string sParam11;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=13)]
+        public string sParam12;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=14)]
+        public string sFileType;
+        
+        public vdc_OpenDownloadFileRequestBody() {
+        }
+        
+        public vdc_OpenDownloadFileRequestBody(int iSessionHandle, string sDownloadTemplate, string sParam1, string sParam2, string sParam3, string sParam4, string sParam5, string sParam6, string sParam7, string sParam8, string sParam9, string sParam10, string sParam11, string sParam12, string sFileType) {
+            this.iSessionHandle = iSessionHandle;
+            this.sDownloadTemplate = sDownloadTemplate;
+            this.sParam1 = sParam1;
+            this.sParam2 = sParam2;
+            this.sParam3 = sParam3;
+            this.sParam4 = sParam4;
+            this.sParam5 = sParam5;
+            this.sParam6 = sParam6;
+            this.sParam7 = sParam7;
+            this.sParam8 = sParam8;
+            this.sParam9 = sParam9;
+            this.sParam10 = sParam10;
+            this.sParam11 = sParam11;
+            this.sParam12 = sParam12;
+            this.sFileType = sFileType;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class vdc_OpenDownloadFileResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="vdc_OpenDownloadFileResponse", Namespace="http://www.tormedor.co.uk/", Order=0)]
+        public vDC2.DataCommunicatorWebService2.vdc_OpenDownloadFileResponseBody Body;
+        
+        public vdc_OpenDownloadFileResponse() {
+        }
+        
+        public vdc_OpenDownloadFileResponse(vDC2.DataCommunicatorWebService2.vdc_OpenDownloadFileResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.service-provider.example/")]
+    public class vdc_OpenDownloadFileResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int vdc_OpenDownloadFileResult;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
+        public long lFileSize;
+        
+        public vdc_OpenDownloadFileResponseBody() {
+        }
+        
+        public vdc_OpenDownloadFileResponseBody(int vdc_OpenDownloadFileResult, long lFileSize) {
+            this.vdc_OpenDownloadFileResult = vdc_OpenDownloadFileResult;
+            this.lFileSize = lFileSize;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class vdc_ReadDownloadFileRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="vdc_ReadDownloadFile", Namespace="http://www.tormedor.co.uk/", Order=0)]
+        public vDC2.DataCommunicatorWebService2.vdc_ReadDownloadFileRequestBody Body;
+        
+        public vdc_ReadDownloadFileRequest() {
+        }
+        
+        public vdc_ReadDownloadFileRequest(vDC2.DataCommunicatorWebService2.vdc_ReadDownloadFileRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.service-provider.example/")]
+    public class vdc_ReadDownloadFileRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int iSessionHandle;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
+        public int iFileHandle;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=2)]
+        public int iBytesToRead;
+        
+        public vdc_ReadDownloadFileRequestBody() {
+        }
+        
+        public vdc_ReadDownloadFileRequestBody(int iSessionHandle, int iFileHandle, int iBytesToRead) {
+            this.iSessionHandle = iSessionHandle;
+            this.iFileHandle = iFileHandle;
+            this.iBytesToRead = iBytesToRead;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class vdc_ReadDownloadFileResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="vdc_ReadDownloadFileResponse", Namespace="http://www.tormedor.co.uk/", Order=0)]
+        public vDC2.DataCommunicatorWebService2.vdc_ReadDownloadFileResponseBody Body;
+        
+        public vdc_ReadDownloadFileResponse() {
+        }
+        
+        public vdc_ReadDownloadFileResponse(vDC2.DataCommunicatorWebService2.vdc_ReadDownloadFileResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public class DataCommunicatorWebService2SoapClient : System.ServiceModel.ClientBase<vDC2.DataCommunicatorWebService2.DataCommunicatorWebService2Soap>, vDC2.DataCommunicatorWebService2.DataCommunicatorWebService2Soap {
         
         public DataCommunicatorWebService2SoapClient() {
