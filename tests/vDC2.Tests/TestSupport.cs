@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -45,6 +46,59 @@ namespace vDC2.Tests
     }
 
     /// <summary>
+    /// The web service stand-in (stubs/WebService) as a process of its own, at the address that
+    /// the tests' App.config names, with a state folder of its own.
+    /// </summary>
+    public sealed class StandIn : IDisposable
+    {
+        public const string Address = "http://localhost:8741/DataCommunicatorWebService2.asmx";
+        public static readonly string BinFolder = System.IO.Path.GetDirectoryName(new Uri(typeof(StandIn).Assembly.CodeBase).LocalPath);
+
+        private Process m_Process;
+
+        public string Folder { get; private set; }
+
+        public StandIn()
+        {
+            Folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "vDC2Tests", "ws-" + Guid.NewGuid().ToString("N"));
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "WebService.exe \"" + Folder + "\" " + Address);
+            psi.WorkingDirectory = BinFolder;
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            m_Process = Process.Start(psi);
+            string strLine = m_Process.StandardOutput.ReadLine();
+            Assert.StartsWith("Serving", strLine);
+        }
+
+        public void AddAccount(string strAccountLine)
+        {
+            System.IO.File.AppendAllText(System.IO.Path.Combine(Folder, "accounts.txt"), strAccountLine + "\n");
+        }
+
+        public void Set(string strFile, string strValue)
+        {
+            System.IO.File.WriteAllText(System.IO.Path.Combine(Folder, strFile), strValue);
+        }
+
+        public void Offer(string strTemplate, string strFileType, byte[] content)
+        {
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(Folder, "downloads", strTemplate + "." + strFileType), content);
+        }
+
+        public string Uploaded(Guid uid, string strExt)
+        {
+            return System.IO.Path.Combine(Folder, "uploads", uid.ToString() + strExt);
+        }
+
+        public void Dispose()
+        {
+            m_Process.Kill();
+            m_Process.WaitForExit();
+            Directory.Delete(Folder, true);
+        }
+    }
+
+    /// <summary>
     /// Runs program code on a UI thread of its own and closes every message box it shows,
     /// keeping their texts, with a timer on that thread.
     /// </summary>
@@ -86,6 +140,25 @@ namespace vDC2.Tests
             if (error != null)
                 throw new Exception("On the UI thread: " + error.Message, error);
             return texts;
+        }
+
+        /// <summary>
+        /// One run of the scheduled queue processor, as Program runs it, until it is idle or halts.
+        /// </summary>
+        public static void RunQueue()
+        {
+            FileQueueProcessor fq = new FileQueueProcessor();
+            fq.Start();
+            // WaitForIdle returns at once until the worker thread is running.
+            while (fq.IsStopped())
+                Thread.Sleep(10);
+            fq.Kick();
+            fq.WaitForIdle();
+            fq.Stop();
+            while (!fq.IsStopped())
+                Thread.Sleep(100);
+            // Its finalizer would stop the named mutex of a later processor from another thread.
+            GC.SuppressFinalize(fq);
         }
 
         /// <summary>
