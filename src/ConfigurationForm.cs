@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Data.ConnectionUI;
 using vDC2.Properties;
@@ -62,8 +63,8 @@ namespace vDC2
             }
             LoadQueryInstances();
             LoadDownloadInstances();
-            btnQueryNew.PerformClick();
-            btnDownloadNew.PerformClick();
+            btnQueryNew_Click(this, EventArgs.Empty);
+            btnDownloadNew_Click(this, EventArgs.Empty);
 
             string strUsername = "";
             string strPassword = "";
@@ -82,7 +83,7 @@ namespace vDC2
             txtLockingPassword.Text = txtLockingPasswordConfirm.Text = strLockingPassword;
 
             RefreshQueues();
-            btnRefreshLog.PerformClick();
+            btnRefreshLog_Click(this, EventArgs.Empty);
             timerRefresh.Start();
         }
 
@@ -230,7 +231,7 @@ namespace vDC2
         {
             new QueryInstanceRecord(cboQueryTemplate.Text, txtQueryInstance.Text).DeleteFromDb();
             LoadQueryInstances();
-            btnQueryNew.PerformClick();
+            btnQueryNew_Click(this, EventArgs.Empty);
         }
 
         private void btnQueryTest_Click(object sender, EventArgs e)
@@ -452,7 +453,7 @@ namespace vDC2
         {
             new DownloadInstanceRecord(cboDownloadTemplate.Text, txtDownloadInstance.Text).DeleteFromDb();
             LoadDownloadInstances();
-            btnDownloadNew.PerformClick();
+            btnDownloadNew_Click(this, EventArgs.Empty);
         }
 
         private void btnDownloadExecute_Click(object sender, EventArgs e)
@@ -581,7 +582,18 @@ namespace vDC2
                 return;
             }
             txtCommunicationsCheck.Text = "";
-            util.CommunicationsCheck(txtCommunicationsCheck);
+            // Mono's web service client hands its replies to the synchronization context, which
+            // this thread holds while it waits: the check runs without one.
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                util.CommunicationsCheck(txtCommunicationsCheck);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
         }
 
         private void btnRefreshLog_Click(object sender, EventArgs e)

@@ -77,6 +77,8 @@ namespace Microsoft.Data.ConnectionUI
             AddLabel("Data source:", 12);
             AddLabel("Data provider:", 42);
             AddLabel("Properties (one name=value a line):", 72);
+            cboSource.Name = "cboSource";
+            cboProvider.Name = "cboProvider";
             cboSource.SetBounds(110, 10, 298, 21);
             cboProvider.SetBounds(110, 40, 298, 21);
             cboSource.DropDownStyle = cboProvider.DropDownStyle = ComboBoxStyle.DropDownList;

@@ -109,6 +109,15 @@ namespace vDC2.Tests
 
         public static List<string> Run(Action action)
         {
+            return Run(action, null, DialogResult.OK);
+        }
+
+        /// <summary>
+        /// As Run; every message box is answered with answer, and onDialog is handed each other
+        /// open form on every tick, to fill and close the dialogs it knows.
+        /// </summary>
+        public static List<string> Run(Action action, Action<Form> onDialog, DialogResult answer)
+        {
             List<string> texts = new List<string>();
             Exception error = null;
             Thread thread = new Thread(() =>
@@ -117,20 +126,37 @@ namespace vDC2.Tests
                 timer.Interval = 100;
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        texts.Add((string)MessageText.GetValue(f));
-                        f.Close();
+                        if (f.GetType().Name == "MessageBoxForm")
+                        {
+                            texts.Add((string)MessageText.GetValue(f));
+                            f.DialogResult = answer;
+                        }
+                        else if (onDialog != null)
+                        {
+                            try
+                            {
+                                onDialog(f);
+                            }
+                            catch (Exception e2)
+                            {
+                                error = error ?? e2;
+                                f.Close();
+                            }
+                        }
                     }
                 };
                 timer.Start();
+                // An exception in an event handler would otherwise open an error dialog.
+                Application.ThreadException += (s, e) => error = error ?? e.Exception;
                 try
                 {
                     action();
                 }
                 catch (Exception e)
                 {
-                    error = e;
+                    error = error ?? e;
                 }
                 timer.Stop();
             });
@@ -159,6 +185,51 @@ namespace vDC2.Tests
                 Thread.Sleep(100);
             // Its finalizer would stop the named mutex of a later processor from another thread.
             GC.SuppressFinalize(fq);
+        }
+
+        /// <summary>
+        /// Lets the UI thread work until the condition holds; fails after 30 seconds.
+        /// </summary>
+        public static void Until(Func<bool> condition)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(sw.Elapsed.TotalSeconds < 30, "Timed out");
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>
+        /// The settings screen as Program opens it, with its queue processor, shown on a UI thread;
+        /// the message boxes it shows are returned.
+        /// </summary>
+        public static List<string> Screen(bool bStartQueue, Action<ConfigurationForm> body, Action<Form> onDialog = null, DialogResult answer = DialogResult.OK)
+        {
+            return Run(() =>
+            {
+                ConfigurationForm f = new ConfigurationForm();
+                FileQueueProcessor fq = new FileQueueProcessor(true, f);
+                f.fqu = fq;
+                if (bStartQueue)
+                {
+                    fq.Start();
+                }
+                try
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    body(f);
+                }
+                finally
+                {
+                    fq.Stop();
+                    Until(() => fq.IsStopped());
+                    GC.SuppressFinalize(fq);
+                    f.Dispose();
+                }
+            }, onDialog, answer);
         }
 
         /// <summary>
