@@ -84,6 +84,7 @@ namespace Microsoft.Data.ConnectionUI
             cboSource.DropDownStyle = cboProvider.DropDownStyle = ComboBoxStyle.DropDownList;
             txtProperties.Name = "txtProperties";
             txtProperties.Multiline = true;
+            txtProperties.AcceptsReturn = true;
             txtProperties.SetBounds(12, 90, 396, 112);
             btnOK.Name = "btnOK";
             btnOK.Text = "OK";
