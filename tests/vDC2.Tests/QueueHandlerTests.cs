@@ -9,31 +9,30 @@ namespace vDC2.Tests
 {
     public class QueueHandlerTests
     {
-        private static int CountRows(string strTable)
+        /// <summary>
+        /// The first row's value of a column, as the reader gives it.
+        /// </summary>
+        private static object FirstValue(string strSql, string strColumn)
         {
             using (SqlCeConnection conn = new SqlCeConnection(util.GetLocalDatabaseConnectionString()))
             {
                 conn.Open();
-                SqlCeCommand cmd = new SqlCeCommand("SELECT COUNT(*) AS CNT FROM " + strTable, conn);
-                SqlCeDataReader rdr = cmd.ExecuteReader();
+                SqlCeDataReader rdr = new SqlCeCommand(strSql, conn).ExecuteReader();
                 rdr.Read();
-                int iCount = (int)rdr["CNT"];
+                object value = rdr[strColumn];
                 rdr.Close();
-                return iCount;
+                return value;
             }
+        }
+
+        private static int CountRows(string strTable)
+        {
+            return (int)FirstValue("SELECT COUNT(*) AS CNT FROM " + strTable, "CNT");
         }
 
         private static int OnlyQueueItemId(string strTable)
         {
-            using (SqlCeConnection conn = new SqlCeConnection(util.GetLocalDatabaseConnectionString()))
-            {
-                conn.Open();
-                SqlCeDataReader rdr = new SqlCeCommand("SELECT QUEUEITEMID FROM " + strTable, conn).ExecuteReader();
-                rdr.Read();
-                int iId = (int)rdr["QUEUEITEMID"];
-                rdr.Close();
-                return iId;
-            }
+            return (int)FirstValue("SELECT QUEUEITEMID FROM " + strTable, "QUEUEITEMID");
         }
 
         private static DataGridView Grid(int iColumns)
