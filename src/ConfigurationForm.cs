@@ -175,6 +175,7 @@ namespace vDC2
             {
                 txt.Text = "";
             }
+            // Cleared first, so that the template's defaults are filled in even when it stays selected.
             cboQueryTemplate.SelectedIndex = -1;
             cboQueryTemplate.SelectedIndex = cboQueryTemplate.Items.Count > 0 ? 0 : -1;
             ShowQueryEditorState();
@@ -396,6 +397,7 @@ namespace vDC2
             txtDownloadInstance.Text = "";
             txtDropFolder.Text = "";
             chkExecuteDownload.Checked = false;
+            // Cleared first, so that the template's defaults are filled in even when it stays selected.
             cboDownloadTemplate.SelectedIndex = -1;
             cboDownloadTemplate.SelectedIndex = cboDownloadTemplate.Items.Count > 0 ? 0 : -1;
             ShowDownloadEditorState();

@@ -24,7 +24,7 @@ namespace Microsoft.Data.ConnectionUI
         }
 
         public string Name { get; private set; }
-        public string DisplayName { get; private set; }
+        private string DisplayName { get; set; }
 
         internal DbConnectionStringBuilder CreateConnectionStringBuilder()
         {
@@ -50,7 +50,7 @@ namespace Microsoft.Data.ConnectionUI
         }
 
         public string Name { get; private set; }
-        public string DisplayName { get; private set; }
+        private string DisplayName { get; set; }
         public ICollection<DataProvider> Providers { get; private set; }
 
         public override string ToString()
