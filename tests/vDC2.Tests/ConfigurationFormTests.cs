@@ -14,11 +14,6 @@ namespace vDC2.Tests
     /// </summary>
     public class ConfigurationFormTests
     {
-        private static void Click(Form dialog, string strButton)
-        {
-            ((Button)dialog.Controls[strButton]).PerformClick();
-        }
-
         [Fact]
         public void ALockedScreenOpensOnlyWithItsLockingPassword()
         {
@@ -29,7 +24,7 @@ namespace vDC2.Tests
                 Ui.Screen(false, f => bVisible = f.Visible, d =>
                 {
                     if (d is frmUnlock)
-                        Click(d, "btnCancel");
+                        Ui.Click(d, "btnCancel");
                 });
                 Assert.False(bVisible);
 
@@ -38,7 +33,7 @@ namespace vDC2.Tests
                     if (d is frmUnlock)
                     {
                         d.Controls["txtLockingPassword"].Text = "pw";
-                        Click(d, "btnUnlock");
+                        Ui.Click(d, "btnUnlock");
                     }
                 });
                 Assert.True(bVisible);
@@ -122,7 +117,7 @@ namespace vDC2.Tests
                         preselected = dcd.SelectedDataSource;
                     }
                     ((TextBox)dcd.Controls["txtProperties"]).Text = strProperties;
-                    Click(dcd, "btnOK");
+                    Ui.Click(dcd, "btnOK");
                 });
 
                 Assert.Equal(DataSource.OdbcDataSource, preselected);
@@ -248,7 +243,7 @@ namespace vDC2.Tests
                     if (d is frmUnlock)
                     {
                         d.Controls["txtLockingPassword"].Text = "lock";
-                        Click(d, "btnUnlock");
+                        Ui.Click(d, "btnUnlock");
                     }
                 });
                 Assert.Equal("alice", strShownUsername);

@@ -53,14 +53,14 @@ namespace vDC2.Tests
                         iStep = 1;
                         d.BeginInvoke((Action)(() =>
                         {
-                            ((Button)d.Controls["btnGrant"]).PerformClick();
+                            Ui.Click(d, "btnGrant");
                             iStep = 2;
                         }));
                     }
                     else if (iStep == 2)
                     {
                         iStep = 3;
-                        ((Button)d.Controls["btnClose"]).PerformClick();
+                        Ui.Click(d, "btnClose");
                     }
                 }, DialogResult.OK);
                 return result;

@@ -169,6 +169,14 @@ namespace vDC2.Tests
         }
 
         /// <summary>
+        /// Clicks the dialog's button of that name.
+        /// </summary>
+        public static void Click(Form dialog, string strButton)
+        {
+            ((Button)dialog.Controls[strButton]).PerformClick();
+        }
+
+        /// <summary>
         /// One run of the scheduled queue processor, as Program runs it, until it is idle or halts.
         /// </summary>
         public static void RunQueue()
