@@ -519,6 +519,16 @@ namespace vDC2
                             iWebRC = -1;
                             throw new Exception(String.Format(strings.VersionError, iWebServiceVersion, VDCMAJORVERSION));
                         }
+                        // As for uploads, the local configuration file must pass its signature
+                        // check before any credentials are sent, when the service asks for it.
+                        Int32 iRequireVersionCheck = dc.vdc_GetRequireClientConfigCheck();
+                        if (iRequireVersionCheck == 1)
+                        {
+                            if (!util.ConfigFileCheck())
+                            {
+                                throw new Exception(strings.ConfigurationFileSignatureNotVerified);
+                            }
+                        }
                         string strUserName = "";
                         string strPassword = "";
                         util.ReadUserNameAndPasswordFromRegistry(ref strUserName, ref strPassword);

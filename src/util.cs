@@ -1645,7 +1645,9 @@ namespace vDC2
                 
                 byte[] hashValue                = Hasher.ComputeHash(util.Combine(saltBytes, configBytes));
 
-                bSigCheckPassed                 = dsa.VerifyHash(hashValue, CryptoConfig.MapNameToOID("SHA256"), digitalSignatureBytes);
+                // The certificate lies beside the config, so it is trusted only when its chain
+                // validates against the machine's trusted roots.
+                bSigCheckPassed                 = fileCert.Verify() && dsa.VerifyHash(hashValue, CryptoConfig.MapNameToOID("SHA256"), digitalSignatureBytes);
 
             }
             catch

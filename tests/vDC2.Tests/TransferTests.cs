@@ -1,6 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using Xunit;
 
 namespace vDC2.Tests
@@ -27,6 +30,31 @@ namespace vDC2.Tests
         private static string Log(DataFolder data)
         {
             return File.ReadAllText(data.File(util.VDCLOGFILENAME));
+        }
+
+        /// <summary>
+        /// Signs the configuration file as the signature check reads it, with a new self-signed
+        /// certificate that no trusted root issued, and puts both beside the program.
+        /// </summary>
+        private static void SignConfigurationWithASelfSignedCertificate(DataFolder data)
+        {
+            string strSalt = (string)typeof(util).GetField("salt", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            byte[] config = File.ReadAllBytes(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            File.WriteAllBytes(data.File("signed"), new UnicodeEncoding().GetBytes(strSalt).Concat(config).ToArray());
+            OpenSsl("req -x509 -newkey rsa:2048 -nodes -subj /CN=vDC2 -days 2 -keyout key.pem -outform DER -out \"" + Path.Combine(StandIn.BinFolder, "vdc.exe.cer") + "\"", data);
+            OpenSsl("dgst -sha256 -sign key.pem -out \"" + Path.Combine(StandIn.BinFolder, "vdc.exe.sig") + "\" signed", data);
+        }
+
+        private static void OpenSsl(string strArguments, DataFolder data)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("openssl", strArguments);
+            psi.WorkingDirectory = data.Path;
+            psi.UseShellExecute = false;
+            psi.RedirectStandardError = true;
+            Process p = Process.Start(psi);
+            p.StandardError.ReadToEnd();
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
         }
 
         [Fact]
@@ -93,8 +121,20 @@ namespace vDC2.Tests
                 util.WriteUserNameAndPasswordToRegistry("alice", "secret");
                 util.WriteCertificateToRegistry("CN=No Such Signer");
                 UploadQueueHandler uqh = QueueUpload(data, new byte[] { 1, 2, 3 });
+                if (strFile == "configcheck.txt")
+                {
+                    SignConfigurationWithASelfSignedCertificate(data);
+                }
 
-                Ui.RunQueue();
+                try
+                {
+                    Ui.RunQueue();
+                }
+                finally
+                {
+                    File.Delete(Path.Combine(StandIn.BinFolder, "vdc.exe.cer"));
+                    File.Delete(Path.Combine(StandIn.BinFolder, "vdc.exe.sig"));
+                }
 
                 uqh.FetchFromDb();
                 Assert.Equal(0, uqh.Processed);
@@ -107,7 +147,8 @@ namespace vDC2.Tests
                 }
                 else if (strFile == "configcheck.txt")
                 {
-                    // No signature file lies beside the program, so the check stays failed.
+                    // The signature matches the file, but its certificate chains to no trusted
+                    // root.
                     Assert.Equal(strings.ConfigurationFileSignatureNotVerified, uqh.ErrorMessage);
                 }
                 else
@@ -137,13 +178,21 @@ namespace vDC2.Tests
             }
         }
 
-        [Fact]
-        public void ADownloadThatIsNotOfferedIsMarkedFailed()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ADownloadThatIsNotOfferedOrNotAllowedIsMarkedFailed(bool bConfigCheck)
         {
             using (DataFolder data = new DataFolder())
             using (StandIn ws = new StandIn())
             {
                 ws.AddAccount("alice:secret");
+                if (bConfigCheck)
+                {
+                    // Offered, but the service asks for the configuration check, which fails.
+                    ws.Set("configcheck.txt", "1");
+                    ws.Offer("Report", "csv", new byte[] { 1, 2, 3 });
+                }
                 util.WriteUserNameAndPasswordToRegistry("alice", "secret");
                 DownloadQueueHandler dqh = new DownloadQueueHandler(-1);
                 dqh.DownloadName = "Report";
@@ -157,8 +206,15 @@ namespace vDC2.Tests
                 dqh.FetchFromDb();
                 Assert.Equal(1, dqh.Processed);
                 Assert.Equal(-1, dqh.Status);
-                Assert.Equal(strings.DownloadFailed, dqh.ErrorMessage);
-                Assert.Contains(strings.CouldNotOpenDownloadFile, Log(data));
+                if (bConfigCheck)
+                {
+                    Assert.Equal(strings.ConfigurationFileSignatureNotVerified, dqh.ErrorMessage);
+                }
+                else
+                {
+                    Assert.Equal(strings.DownloadFailed, dqh.ErrorMessage);
+                    Assert.Contains(strings.CouldNotOpenDownloadFile, Log(data));
+                }
                 Assert.Empty(Directory.GetFiles(data.Path, "Report_*"));
             }
         }
