@@ -70,12 +70,12 @@ namespace vDC2
         }
 
         /// <summary>
-        /// Asks the worker to stop and frees the mutex if the object is collected without Stop
-        /// being called.
+        /// Asks the worker to stop if the object is collected without Stop being called. The mutex
+        /// is left alone: only the thread that called Start owns it, never the finalizer thread.
         /// </summary>
         ~FileQueueProcessor()
         {
-            this.Stop();
+            bContinue = false;
         }
 
         /// <summary>
@@ -122,6 +122,7 @@ namespace vDC2
                     // Mutex.ReleaseMutex throws unless the calling thread owns the mutex, so this
                     // release relies on running on the thread that called Start.
                     mutex.ReleaseMutex();
+                    bGotTheMutex = false;
                 }
                 mutex.Dispose();
                 mutex = null;

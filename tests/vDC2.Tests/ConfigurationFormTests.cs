@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data.Odbc;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Data.ConnectionUI;
 using Xunit;
@@ -174,6 +176,20 @@ namespace vDC2.Tests
                 DownloadQueueHandler dqh = new DownloadQueueHandler(-1);
                 dqh.DownloadName = "Report";
                 dqh.SaveToDb();
+                // Another holder of the queue's named mutex, as another vDC2 running its queue.
+                ManualResetEvent held = new ManualResetEvent(false);
+                ManualResetEvent release = new ManualResetEvent(false);
+                Thread holder = new Thread(() =>
+                {
+                    using (Mutex mutex = new Mutex(false, (string)typeof(FileQueueProcessor).GetField("threadGuid", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)))
+                    {
+                        mutex.WaitOne();
+                        held.Set();
+                        release.WaitOne();
+                        mutex.ReleaseMutex();
+                    }
+                });
+                holder.IsBackground = true;
 
                 List<string> shown = Ui.Screen(false, f =>
                 {
@@ -197,9 +213,16 @@ namespace vDC2.Tests
                     Assert.Equal(strings.Pause, f.btnPauseResume.Text);
                     f.btnPauseResume.PerformClick();
                     Ui.Until(() => f.btnPauseResume.Text == strings.Resume);
-                }, null, DialogResult.Yes);
 
-                Assert.Equal(new[] { strings.ClearTheQueue, strings.ClearTheQueue }, shown);
+                    // While another holds the mutex, Resume is refused, and the screen still closes.
+                    holder.Start();
+                    held.WaitOne();
+                    f.btnPauseResume.PerformClick();
+                    Assert.Equal(strings.Stopped, f.lblStatus.Text);
+                }, null, DialogResult.Yes);
+                release.Set();
+
+                Assert.Equal(new[] { strings.ClearTheQueue, strings.ClearTheQueue, strings.AlreadyRunning }, shown);
             }
         }
 

@@ -191,8 +191,6 @@ namespace vDC2.Tests
             fq.Stop();
             while (!fq.IsStopped())
                 Thread.Sleep(100);
-            // Its finalizer would stop the named mutex of a later processor from another thread.
-            GC.SuppressFinalize(fq);
         }
 
         /// <summary>
@@ -234,7 +232,6 @@ namespace vDC2.Tests
                 {
                     fq.Stop();
                     Until(() => fq.IsStopped());
-                    GC.SuppressFinalize(fq);
                     f.Dispose();
                 }
             }, onDialog, answer);
