@@ -37,16 +37,14 @@ namespace vDC2
             {
                 System.Diagnostics.ProcessStartInfo startInfo =
                     new System.Diagnostics.ProcessStartInfo("cmd.exe", "/C vDC2CreateFolder.exe \"" + sFolder + "\" \"" + caller.Name + "\"");
+                // The runas verb, which asks for administrator rights, is honoured only through the
+                // shell, and the shell cannot redirect the helper's output.
                 startInfo.Verb = "runas";
                 startInfo.CreateNoWindow = true;
-                startInfo.UseShellExecute = false;
-                startInfo.RedirectStandardOutput = true;
-                startInfo.RedirectStandardError = true;
+                startInfo.UseShellExecute = true;
+                startInfo.RedirectStandardOutput = false;
+                startInfo.RedirectStandardError = false;
                 System.Diagnostics.Process process = System.Diagnostics.Process.Start(startInfo);
-                // Both redirected streams are read to the end before WaitForExit so the child is
-                // not left blocked on a full output pipe.
-                string outpvm = process.StandardOutput.ReadToEnd();
-                string outpvmerr = process.StandardError.ReadToEnd();
                 process.WaitForExit();
                 int rtc = process.ExitCode;
                 bSuccess = rtc == 1 ? true : false;
