@@ -82,6 +82,7 @@ namespace vDC2
 				OdbcConnection cn = null;
 				OdbcCommand cmd = null;
 				OdbcDataReader dr = null;
+				StreamWriter tw = null;
 				try
 				{
 					cn = new OdbcConnection(strDSN);
@@ -102,7 +103,7 @@ namespace vDC2
 					}
                     // Opened in append mode, so repeated runs to the same path add rows rather
                     // than overwrite.
-                    StreamWriter tw = new StreamWriter(strOutputFile, true, Encoding.UTF8);
+                    tw = new StreamWriter(strOutputFile, true, Encoding.UTF8);
                     dr = cmd.ExecuteReader();
 					while (dr.Read())
 					{
@@ -130,6 +131,11 @@ namespace vDC2
 				}
 				finally
 				{
+					// Closed on the error paths too, so the output file is not left open.
+					if (tw != null)
+					{
+						tw.Close();
+					}
 					if (dr != null)
 					{
 						dr.Close();
@@ -151,6 +157,7 @@ namespace vDC2
 				SqlConnection cn = null;
 				SqlCommand cmd = null;
 				SqlDataReader dr = null;
+				StreamWriter tw = null;
 				try
 				{
 					cn = new SqlConnection(strDSN);
@@ -168,7 +175,7 @@ namespace vDC2
 					{
 					}
 
-                    StreamWriter tw = new StreamWriter(strOutputFile, true, Encoding.UTF8);                    
+                    tw = new StreamWriter(strOutputFile, true, Encoding.UTF8);
                     dr = cmd.ExecuteReader();
 					while (dr.Read())
 					{
@@ -195,6 +202,11 @@ namespace vDC2
 				}
 				finally
 				{
+					// Closed on the error paths too, so the output file is not left open.
+					if (tw != null)
+					{
+						tw.Close();
+					}
 					if (dr != null)
 					{
 						dr.Close();

@@ -130,5 +130,21 @@ namespace vDC2.Tests
                 Assert.Contains("Report_Pdf_", strLog.Split('\n').Single(l => l.EndsWith(strings.Abandoned + "\r")));
             }
         }
+
+        [Fact]
+        public void AQueryThatFailsLeavesItsOutputFileClosed()
+        {
+            using (DataFolder data = new DataFolder())
+            {
+                string strOutput = data.File("output.TMP");
+                SQLQueryExecutor sqe = new SQLQueryExecutor();
+                sqe.SQLQueryExecute("SELECT id FROM nosuchtable", DateTime.Now, "Driver=SQLite3;Database=" + data.File("source.db"), strOutput);
+
+                Assert.True(sqe.InError);
+                Assert.Contains("no such table", sqe.ErrorMessage);
+                // The file was opened before the query failed; nothing holds it now.
+                new FileStream(strOutput, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+            }
+        }
     }
 }
