@@ -283,6 +283,11 @@ namespace vDC2
                 util.ShowErrors(ex);
             }
 
+            if (reader != null)
+            {
+                reader.Close();
+            }
+
             if (command != null)
             {
                 command.Dispose();
@@ -335,6 +340,11 @@ namespace vDC2
                 util.ShowErrors(ex);
             }
        
+            if (reader != null)
+            {
+                reader.Close();
+            }
+
             if (command != null)
             {
                 command.Dispose();
@@ -728,6 +738,11 @@ namespace vDC2
                 util.ShowErrors(ex);
             }
             
+            if (reader != null)
+            {
+                reader.Close();
+            }
+
             if (command != null)
             {
                 command.Dispose();

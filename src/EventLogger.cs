@@ -33,7 +33,7 @@ namespace vDC2
                 {
                     try
                     {
-                        File.AppendAllText(m_strLogFileName, d.ToShortDateString() + " " + d.ToShortTimeString() + " ERR: " + strings.LoggingWasInterrupted);
+                        File.AppendAllText(m_strLogFileName, d.ToShortDateString() + " " + d.ToShortTimeString() + " ERR: " + strings.LoggingWasInterrupted + "\r\n");
                     }
                     catch
                     {

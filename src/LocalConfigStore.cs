@@ -36,6 +36,7 @@ namespace vDC2
 				// no separate setup.
 				RegistryKey r = rk.CreateSubKey(strRegHome + @"\" + strSection);
 				r.SetValue(strKey, strValue);
+				r.Close();
             }
             else
             {
@@ -104,6 +105,7 @@ namespace vDC2
 				// CreateSubKey is used even for reads, so reading an absent section creates it.
 				RegistryKey r = rk.CreateSubKey(strRegHome + @"\" + strSection);
 				strValue = Convert.ToString(r.GetValue(strKey));
+				r.Close();
 			}
 			else
 			{

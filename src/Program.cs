@@ -28,7 +28,7 @@ namespace vDC2
 			if (args.Length > 0)
 			{
 				strMod = args[0];
-				strMod = strMod.Trim().ToUpper();
+				strMod = strMod.Trim().ToUpperInvariant();
 			}
 			// Arguments are trimmed and upper-cased, so "config" and " Config " both match.
 			if (strMod.CompareTo("CONFIG") == 0)

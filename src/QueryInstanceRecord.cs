@@ -421,6 +421,7 @@ namespace vDC2
 
 			// Disposal sits after the try/catch rather than in a finally, so it runs only when the
 			// try completed or threw a SqlCeException.
+			if (drQLStudyDb != null) drQLStudyDb.Close();
 			if (cmdQLStudyDb != null) cmdQLStudyDb.Dispose();
 			if (connQLStudyDb != null)
 			{
@@ -471,6 +472,7 @@ namespace vDC2
 				util.ShowErrors(ex);
 			}
 
+			if (drQLStudyDb != null) drQLStudyDb.Close();
 			if (cmdQLStudyDb != null) cmdQLStudyDb.Dispose();
 			if (connQLStudyDb != null)
 			{

@@ -80,6 +80,7 @@ namespace vDC2
                 util.ShowErrors(ex);
             }
 
+            if (drQLStudyDb != null) drQLStudyDb.Close();
             if (cmdQLStudyDb != null) cmdQLStudyDb.Dispose();
             if (connQLStudyDb != null)
             {

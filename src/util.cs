@@ -939,8 +939,8 @@ namespace vDC2
             catch (Exception ex)
             {
 
-                L.LogError(strings.CommunicationsCheckFailed);
-                System.Windows.Forms.MessageBox.Show(strings.CommunicationsCheckFailed);
+                L.LogError(strings.CommunicationsCheckFailed + " - " + ex.Message);
+                System.Windows.Forms.MessageBox.Show(strings.CommunicationsCheckFailed + " - " + ex.Message);
                 
             }
 
