@@ -150,8 +150,8 @@ namespace vDC2
 
         /// <summary>
         /// Marks the worker busy so that WaitForIdle blocks until the worker's next pass finds both
-        /// queues empty and sets idle again. It does nothing if this instance never acquired the
-        /// mutex.
+        /// queues empty and sets idle again. It does nothing unless the mutex is held, between a
+        /// Start that acquired it and Stop.
         /// </summary>
         public void Kick()
         {
